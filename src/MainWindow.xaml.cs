@@ -5,6 +5,8 @@ using System.Net.Mail;
 using System.Net;
 using System.Collections.Generic;
 using System.Linq;
+using System.Configuration;
+using System.ComponentModel;
 
 namespace BrivoTo
 {
@@ -29,11 +31,11 @@ namespace BrivoTo
         { "Why is my internet so slow?", "Try these steps:\n- Restart your router/modem\n- Check if other devices are also slow\n- Run a speed test\n- Move closer to the router or use an Ethernet cable" },
         { "How do I reset my network settings?", "On Windows, open Command Prompt and type:\n1. 'netsh winsock reset'\n2. 'netsh int ip reset'\n3. Restart your computer." },
         { "How do I fix 'No Internet Connection'?", "1. Restart your modem/router.\n2. Check if other devices are connected.\n3. Run 'Troubleshoot' in Windows Network settings." },
-        { "Why can’t I connect to WiFi?", "1. Restart your router.\n2. Forget the network and reconnect.\n3. Update your WiFi drivers.\n4. Run Network Troubleshooter." },
+        { "Why can't I connect to WiFi?", "1. Restart your router.\n2. Forget the network and reconnect.\n3. Update your WiFi drivers.\n4. Run Network Troubleshooter." },
         { "How do I find my IP address?", "Open Command Prompt and type 'ipconfig'. Your IP address is listed under 'IPv4 Address'." },
         { "How do I uninstall a program?", "Go to Control Panel > Programs & Features, select the program, and click 'Uninstall'." },
         { "How do I fix 'Application Not Responding'?", "Press Ctrl + Shift + Esc to open Task Manager and force-close the application." },
-        { "Why won’t my software install?", "1. Check if your system meets the requirements.\n2. Run the installer as Administrator.\n3. Disable antivirus temporarily." },
+        { "Why won't my software install?", "1. Check if your system meets the requirements.\n2. Run the installer as Administrator.\n3. Disable antivirus temporarily." },
         { "How do I update my drivers?", "Go to Device Manager, right-click the device, and select 'Update driver'." },
         { "Why do I get a 'Missing DLL' error?", "Reinstall the affected software or download the missing DLL from a trusted source." },
         { "Why is my keyboard not working?", "Try these steps:\n- Reconnect the keyboard\n- Restart your computer\n- Update keyboard drivers\n- Try another USB port" },
@@ -123,36 +125,35 @@ namespace BrivoTo
                             "- How do I update Windows?\n" +
                             "- How do I fix a Blue Screen of Death (BSOD)?\n" +
                             "- How do I reset my Windows password?\n" +
-                            "- How do I fix Windows startup issues?\n" +
-                            "- How do I enable or disable startup programs?\n\n" +
+                            "- How do I restore my PC to a previous state?\n" +
+                            "- How do I enable the Task Manager?\n\n" +
 
                             "🌐 Internet & Network Issues\n" +
                             "- Why is my internet so slow?\n" +
-                            "- How do I fix Wi-Fi connectivity problems?\n" +
-                            "- Why is my computer not connecting to Wi-Fi?\n" +
-                            "- How do I reset my router or modem?\n" +
-                            "- How do I check my IP address?\n\n" +
+                            "- How do I fix 'No Internet Connection'?\n" +
+                            "- Why can't I connect to WiFi?\n" +
+                            "- How do I reset my network settings?\n" +
+                            "- How do I find my IP address?\n\n" +
 
                             "⌨\uFE0F Hardware & Peripheral Issues\n" +
                             "- Why is my printer not working?\n" +
-                            "- How do I fix a non-responsive keyboard or mouse?\n" +
-                            "- My external hard drive/USB is not recognized. What should I do?\n" +
-                            "- How do I update my device drivers?\n" +
-                            "- Why is my monitor displaying 'No Signal'?\n\n" +
+                            "- Why is my keyboard not working?\n" +
+                            "- Why is my mouse not working?\n" +
+                            "- How do I check my hard drive for errors?\n" +
+                            "- How do I fix a black screen on startup?\n\n" +
 
                             "🔧 Software & App Issues\n" +
-                            "- How do I uninstall a program in Windows?\n" +
-                            "- Why is my software not opening or crashing?\n" +
-                            "- How do I fix 'Not enough disk space' errors?\n" +
-                            "- How do I remove a virus or malware?\n" +
-                            "- How do I free up storage space on my computer?\n\n" +
+                            "- How do I uninstall a program?\n" +
+                            "- How do I fix 'Application Not Responding'?\n" +
+                            "- Why won't my software install?\n" +
+                            "- How do I update my drivers?\n" +
+                            "- Why do I get a 'Missing DLL' error?\n\n" +
 
                             "🔑 Security & Privacy\n" +
-                            "- How do I create a strong password?\n" +
-                            "- How do I enable two-factor authentication (2FA)?\n" +
-                            "- How do I check if my computer has a virus?\n" +
-                            "- How do I secure my personal data on my computer?\n" +
-                            "- How do I reset my email or social media password?";
+                            "- How do I remove a virus?\n" +
+                            "- How do I enable Windows Defender?\n" +
+                            "- How do I set up a firewall?\n" +
+                            "- How do I encrypt my files?";
 
             // Display the FAQ questions
             MessageBox.Show(faqText, "Common Questions", MessageBoxButton.OK, MessageBoxImage.Information);
@@ -211,13 +212,17 @@ namespace BrivoTo
 
             // On port 587, EnableSsl makes SmtpClient upgrade the connection with STARTTLS before
             // authenticating.
-            SmtpClient smtp = new SmtpClient("smtp.gmail.com", 587)
+            // The app password is read from App.config (BrivoTo.exe.config), not built in.
+            // Both objects are disposed, which closes the connection, whether Send succeeds or not.
+            using (mail)
+            using (SmtpClient smtp = new SmtpClient("smtp.gmail.com", 587)
             {
-                Credentials = new NetworkCredential("helpdesk@mail.example", "YOUR_APP_PASSWORD"),
+                Credentials = new NetworkCredential("helpdesk@mail.example", ConfigurationManager.AppSettings["SmtpPassword"]),
                 EnableSsl = true
-            };
-
-            smtp.Send(mail);
+            })
+            {
+                smtp.Send(mail);
+            }
         }
 
         private void ClearForm()
@@ -251,8 +256,15 @@ namespace BrivoTo
         private void StartAnyDesk_Click(object sender, EventArgs e)
         {
             // The path is fixed. If nothing is installed there, Process.Start throws
-            // Win32Exception.
-            Process.Start(@"C:\Program Files (x86)\AnyDesk\AnyDesk.exe");
+            // Win32Exception, which is shown instead of ending the program.
+            try
+            {
+                Process.Start(@"C:\Program Files (x86)\AnyDesk\AnyDesk.exe");
+            }
+            catch (Win32Exception ex)
+            {
+                MessageBox.Show($"Failed to start AnyDesk: {ex.Message}", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
     }
 }
